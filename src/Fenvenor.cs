@@ -1,0 +1,27 @@
+using DatabaseAccessLib;
+using IntegracaoFenvenor.Entity;
+using System.Data.SqlClient;
+
+
+namespace IntegracaoFenvenor
+{
+    /// <summary>
+    /// Selects the Content-Type media type in ExecutePostSoap.
+    /// </summary>
+    public enum ContentType
+    {
+        TextXml,
+        Json,
+        SoapXml
+    }
+    /// <summary>
+    /// Selects the charset label in the header only; the body bytes stay ASCII.
+    /// </summary>
+    public enum Charset
+    {
+        ISO_8859_1,
+        ISO_8859_8,
+        UTF_8
+    }
+
+}
