@@ -1,4 +1,4 @@
-using DatabaseAccessLib;
+using DataBaseAccessLib;
 using IntegracaoFenvenor.Entity;
 using System.Data.SqlClient;
 
