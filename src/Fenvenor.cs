@@ -15,7 +15,7 @@ namespace IntegracaoFenvenor
         SoapXml
     }
     /// <summary>
-    /// Selects the charset label in the header only; the body bytes stay ASCII.
+    /// Selects the charset that ExecutePostSoap encodes the body in and declares in the header.
     /// </summary>
     public enum Charset
     {

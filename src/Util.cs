@@ -66,14 +66,10 @@ namespace IntegracaoFenvenor
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(Url);
 
-                // The body is encoded as ASCII whatever Charset says, so each non-ASCII character,
-                // such as an accented letter, is sent as '?'.
-                var encoding = new ASCIIEncoding();
-                var bytes = encoding.GetBytes(XmlEnvio);
+                // The body is encoded in the charset that the header declares; ASCII when none is.
+                Encoding encoding = new ASCIIEncoding();
 
                 req.Method = "POST";
-                // Must be set before GetRequestStream and must match the bytes written exactly.
-                req.ContentLength = bytes.Length;
                 // The SOAPAction header is the URL with the action appended, not the action alone.
                 req.Headers.Add("SOAPAction", Url + SoapAction);
                 req.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
@@ -101,14 +97,17 @@ namespace IntegracaoFenvenor
                 {
                     case Charset.ISO_8859_1:
                         strCharset = "charset=ISO-8859-1";
+                        encoding = Encoding.Latin1;
                         break;
 
                     case Charset.ISO_8859_8:
                         strCharset = "charset=ISO-8859-8";
+                        encoding = CodePagesEncodingProvider.Instance.GetEncoding("ISO-8859-8");
                         break;
 
                     case Charset.UTF_8:
                         strCharset = "charset=UTF-8";
+                        encoding = Encoding.UTF8;
                         break;
                 }
 
@@ -116,6 +115,10 @@ namespace IntegracaoFenvenor
                 // With an enum value outside the switches this yields a bare ";" or "text/xml;"
                 // header.
                 req.ContentType = strContentType + ";" + strCharset;
+
+                var bytes = encoding.GetBytes(XmlEnvio);
+                // Must be set before GetRequestStream and must match the bytes written exactly.
+                req.ContentLength = bytes.Length;
 
                 using (Stream stream = req.GetRequestStream())
                 {
