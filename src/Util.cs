@@ -258,8 +258,7 @@ namespace IntegracaoFenvenor
                 objSMTP.Credentials = new System.Net.NetworkCredential(@"<SMTP_DOMAIN>\<SMTP_USER>", "<SMTP_PASSWORD>");
 
                 StringBuilder builEmail = new StringBuilder();
-                // "hh" is the 12-hour clock with no AM/PM, so 14:05 shows as 02:05.
-                builEmail.Append("Data do Cadastro: " + DateTime.Now.ToString("dd/MM/yy hh:mm:ss"));
+                builEmail.Append("Data do Cadastro: " + DateTime.Now.ToString("dd/MM/yy HH:mm:ss"));
                 builEmail.AppendLine("\r\n");
 
                 builEmail.AppendLine("================================================================");
