@@ -86,7 +86,7 @@ namespace Stubs
                     return Erro("E-mail ou senha inválidos");
                 string token = Guid.NewGuid().ToString("N");
                 tokens.Add(token);
-                return new object[] { new XElement("token", token), new XElement("status", "OK") };
+                return Ok(new XElement("token", token));
             }
             if (!tokens.Contains(Valor("token") ?? string.Empty))
                 return Erro("Token inválido ou expirado");
@@ -101,11 +101,13 @@ namespace Stubs
                 case "motivosRecusaV2":
                     return Ok(dados.Element("motivosRecusa"));
                 case "aceitarPedido":
-                    return Protocolo("idProtocolo", RegraPedidoPendente(idPedido) ?? Registrar(idPedido, "ACEITO"));
                 case "recusarPedido":
-                    bool motivoValido = dados.Element("motivosRecusa").Elements().Any(m => (string)m.Element("id") == Valor("idMotivo"));
-                    return Protocolo("idProtocolo", RegraPedidoPendente(idPedido)
-                        ?? (motivoValido ? Registrar(idPedido, "RECUSADO") : ProtocoloErro("3", "Motivo de recusa inexistente")));
+                    XElement erroPedido = RegraPedidoPendente(idPedido);
+                    if (erroPedido == null && nome == "recusarPedido" && !dados.Element("motivosRecusa").Elements().Any(m => (string)m.Element("id") == Valor("idMotivo")))
+                        erroPedido = ProtocoloErro("3", "Motivo de recusa inexistente");
+                    if (erroPedido == null)
+                        situacaoPedidos[idPedido] = nome == "aceitarPedido" ? "ACEITO" : "RECUSADO";
+                    return Protocolo("idProtocolo", erroPedido);
                 case "faturarPedido":
                     string chave = Valor("chNFe");
                     if (!situacaoPedidos.TryGetValue(idPedido ?? string.Empty, out string situacao) || situacao != "ACEITO")
@@ -113,7 +115,8 @@ namespace Stubs
                     if (string.IsNullOrEmpty(chave))
                         return Protocolo("id", ProtocoloErro("5", "nf_xml sem chNFe"));
                     notasRecebidas.Add(chave);
-                    return Protocolo("id", Registrar(idPedido, "FATURADO"));
+                    situacaoPedidos[idPedido] = "FATURADO";
+                    return Protocolo("id", null);
                 case "entregarNfPedido":
                     return Protocolo("idProtocolo", notasRecebidas.Contains(Valor("chave_nf") ?? string.Empty) ? null : ProtocoloErro("6", "Nota fiscal não recebida"));
                 case "informarEstoque":
@@ -147,13 +150,6 @@ namespace Stubs
             if (!dados.Element("pedidos").Elements().Any(p => (string)p.Element("cod_pedido") == idPedido))
                 return ProtocoloErro("1", "Pedido " + idPedido + " inexistente");
             return situacaoPedidos.ContainsKey(idPedido) ? ProtocoloErro("2", "Pedido " + idPedido + " não está pendente") : null;
-        }
-
-        /// <summary>Records the order's new state; returns null, the error of a request that kept the rules.</summary>
-        private XElement Registrar(string idPedido, string situacao)
-        {
-            situacaoPedidos[idPedido] = situacao;
-            return null;
         }
 
         /// <summary>Records a protocol with its error (null when the request kept the rules).</summary>

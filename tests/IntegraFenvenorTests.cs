@@ -35,9 +35,6 @@ namespace IntegracaoFenvenor.Tests
         private string Aceitar(string token, string pedido) =>
             integra.AceitarPedido(new AceitePedidoRequest { Token = token, Id_pedido = pedido, Nro_pedido_distribuidor = "D-" + pedido, Previsao_entrega = "2026-12-20" }).IdProtocolo;
 
-        private FaturarPedidoResult Faturar(string token, string pedido, string chave) =>
-            integra.FaturarPedido(new FaturarPedidoRequest { token = token, id_pedido = pedido, nf_xml = "<nfeProc><protNFe><infProt><chNFe>" + chave + "</chNFe></infProt></protNFe></nfeProc>" });
-
         [Fact]
         public void Logar_SenhaAcentuadaChegaIntacta_DevolveToken()
         {
@@ -132,7 +129,7 @@ namespace IntegracaoFenvenor.Tests
         {
             string token = Token();
             Aceitar(token, "5001");
-            FaturarPedidoResult fatura = Faturar(token, "5001", "35261212345678000195550010000012341000012345");
+            FaturarPedidoResult fatura = integra.FaturarPedido(new FaturarPedidoRequest { token = token, id_pedido = "5001", nf_xml = "<nfeProc><protNFe><infProt><chNFe>35261212345678000195550010000012341000012345</chNFe></infProt></protNFe></nfeProc>" });
             Assert.Equal("PROCESSADO", Protocolo(token, fatura.Id).StatusProtocolo);
             EntregarNfPedidoResult entrega = integra.EntregarNfPedido(new EntregarNfPedidoRequest { token = token, chave_nf = "35261212345678000195550010000012341000012345", data_recebimento = "2026-12-14" });
             Assert.Equal("PROCESSADO", Protocolo(token, entrega.IdProtocolo).StatusProtocolo);
