@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 
 namespace IntegracaoFenvenor
 {
@@ -89,10 +90,9 @@ namespace IntegracaoFenvenor
                 bodyfaturarPedido.body = new ResponseBodyFaturarPedido<faturarPedido>() { faturarPedido = faturarPedido };
                 string xmlEnv = Util.ReturnXMLSoap(bodyfaturarPedido, true);
                 // The serializer escapes the invoice XML carried in nf_xml as text. Turning "&lt;"
-                // and "&gt;" back into "<" and ">" makes the invoice travel as real child
-                // elements. This applies to the whole envelope, so any literal "<" or ">" in
-                // another field also becomes markup.
-                xmlEnv = xmlEnv.Replace("&lt;", "<").Replace("&gt;", ">");
+                // and "&gt;" back into "<" and ">" inside nf_xml alone makes the invoice travel as
+                // real child elements, while the other fields stay text.
+                xmlEnv = Regex.Replace(xmlEnv, "(?<=<nf_xml>).*?(?=</nf_xml>)", m => m.Value.Replace("&lt;", "<").Replace("&gt;", ">"), RegexOptions.Singleline);
                 string retorno = Util.ExecutePostSoap(url, xmlEnv, "#faturarPedido", ContentType.TextXml, Charset.UTF_8);
                 Envelope tmpRetorno = (Envelope)Util.Deserializar(retorno, typeof(Envelope));
                 result = tmpRetorno.Body.FaturarPedidoResponse.FaturarPedidoResult;

@@ -133,6 +133,9 @@ namespace IntegracaoFenvenor.Tests
             Assert.Equal("PROCESSADO", Protocolo(token, fatura.Id).StatusProtocolo);
             EntregarNfPedidoResult entrega = integra.EntregarNfPedido(new EntregarNfPedidoRequest { token = token, chave_nf = "35261212345678000195550010000012341000012345", data_recebimento = "2026-12-14" });
             Assert.Equal("PROCESSADO", Protocolo(token, entrega.IdProtocolo).StatusProtocolo);
+            // Only nf_xml travels as markup: an order number written between angle brackets stays text.
+            FaturarPedidoResult outra = integra.FaturarPedido(new FaturarPedidoRequest { token = token, id_pedido = "<5002>", nf_xml = "<nfeProc/>" });
+            Assert.Equal("Pedido <5002> não foi aceito", Protocolo(token, outra.Id).Erros.ProtocoloErro.Mensagem);
         }
 
         [Fact]
