@@ -254,7 +254,7 @@ namespace IntegracaoFenvenor
                 objEmail.From = new MailAddress("naoresponder@mailer.example", "SAR Mobile");
 
                 SmtpClient objSMTP = new SmtpClient("smtp.mailer.example", 25);
-                objSMTP.EnableSsl = false;
+                objSMTP.EnableSsl = true;
                 objSMTP.Credentials = new System.Net.NetworkCredential(@"<SMTP_DOMAIN>\<SMTP_USER>", "<SMTP_PASSWORD>");
 
                 StringBuilder builEmail = new StringBuilder();
