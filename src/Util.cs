@@ -128,11 +128,11 @@ namespace IntegracaoFenvenor
 
                     // The reply is always decoded as UTF-8 regardless of the charset the server
                     // declares.
-                    HttpWebResponse res = (HttpWebResponse)req.GetResponse();
+                    using HttpWebResponse res = (HttpWebResponse)req.GetResponse();
 
-                    Stream resStream = res.GetResponseStream();
+                    using Stream resStream = res.GetResponseStream();
 
-                    StreamReader reader = new StreamReader(resStream, Encoding.UTF8);
+                    using StreamReader reader = new StreamReader(resStream, Encoding.UTF8);
 
                     Resultado = reader.ReadToEnd();
                 }
@@ -247,13 +247,13 @@ namespace IntegracaoFenvenor
         {
             try
             {
-                MailMessage objEmail = new MailMessage();
+                using MailMessage objEmail = new MailMessage();
                 objEmail.To.Add("ana.souza@mailer.example");
                 objEmail.To.Add("paulo.lima@mailer.example");
                 objEmail.Subject = " Endereço excedendo 40 caracteres  - vortice";
                 objEmail.From = new MailAddress("naoresponder@mailer.example", "SAR Mobile");
 
-                SmtpClient objSMTP = new SmtpClient("smtp.mailer.example", 25);
+                using SmtpClient objSMTP = new SmtpClient("smtp.mailer.example", 25);
                 objSMTP.EnableSsl = true;
                 objSMTP.Credentials = new System.Net.NetworkCredential(@"<SMTP_DOMAIN>\<SMTP_USER>", "<SMTP_PASSWORD>");
 
