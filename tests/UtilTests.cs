@@ -60,7 +60,7 @@ namespace IntegracaoFenvenor.Tests
             SmtpServer.SmtpServer servidor = new SmtpServer.SmtpServer(opcoes, servicos);
             try
             {
-                servidor.StartAsync(CancellationToken.None);
+                _ = servidor.StartAsync(CancellationToken.None);
 
                 Util.enviaEmailEndereco("C-1020", "123.456.789-09", "Rua Doutor Antônio Bento de Amorim Sobrinho, 1234", "Entrega", "SAR");
 
