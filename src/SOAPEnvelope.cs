@@ -15,7 +15,7 @@ namespace IntegracaoFenvenor
         /// Add namespaces here.
         /// </summary>
         [System.Xml.Serialization.XmlAttribute(AttributeName = "soapenv", Namespace = "http://schemas.xmlsoap.org/soap/envelope/")]
-        public string soapenva { get; set; }
+        public string soapenv { get; set; }
         [System.Xml.Serialization.XmlAttribute(AttributeName = "xsd", Namespace = "http://www.w3.org/2001/XMLSchema")]
         public string xsd { get; set; }
         [System.Xml.Serialization.XmlAttribute(AttributeName = "xsi", Namespace = "http://www.w3.org/2001/XMLSchema-instance")]
