@@ -61,14 +61,14 @@ namespace IntegracaoFenvenor
             // column parametroId. The insert, update, delete and select-all statements generated
             // later all depend on this mapping, so renaming the table or key here changes every
             // one of them.
-            this.sa = new SQLAutomator((object)this, "ksParametroConfig", "parametroId", (string)null, "Id,Descricao");
+            this.sa = new SQLAutomator(this, "ksParametroConfig", "parametroId", null, "Id,Descricao");
         }
 
         /// <summary>
         /// This stays null until the constructor calls CreateSA; every data method dereferences it
         /// without a check.
         /// </summary>
-        public SQLAutomator sa = (SQLAutomator)null;
+        public SQLAutomator sa = null;
 
         /// <summary>
         /// Each instance builds its own SQLAutomator in the constructor, so sa is set before any of
@@ -86,12 +86,10 @@ namespace IntegracaoFenvenor
                 // callers never receive a partial or empty table because of a dead connection.
                 if (!d.open())
                     throw new Exception(d.LastMessage);
-                string selectIdSQL = this.sa.getSelectAllSQL("parametroId");
+                string selectAllSQL = this.sa.getSelectAllSQL("parametroId");
 
 
-                System.Data.DataTable data = d.getDataTable(selectIdSQL, (object)this);
-
-                return data;
+                return d.getDataTable(selectAllSQL, this);
             }
             catch (Exception ex)
             {
@@ -124,9 +122,7 @@ namespace IntegracaoFenvenor
                 string select = string.Format("SELECT kpc.parametroId, kpc.parametroKey, kpc.parametroValue FROM dbo.ksParametroConfig kpc WITH(NOLOCK) " +
                                         "WHERE 1=1  {0} ", string.IsNullOrEmpty(this.parametroKey) ? string.Empty : "and parametroKey LIKE '%" + this.parametroKey.Replace("'", "''") + "%'  ");
 
-                System.Data.DataTable data = d.getDataTable(select, (object)this);
-
-                return data;
+                return d.getDataTable(select, this);
             }
             catch (Exception ex)
             {
@@ -147,14 +143,11 @@ namespace IntegracaoFenvenor
                 if (!d.open())
                     throw new Exception(d.LastMessage);
 
-                string insert = "";
-
-
-                insert = this.sa.getInsertSQL();
+                string insert = this.sa.getInsertSQL();
 
                 // A false result from executeNonQuery is raised as an exception, so this method
                 // either returns true or throws; it never returns false.
-                if (!d.executeNonQuery(insert, (object)this))
+                if (!d.executeNonQuery(insert, this))
                     throw new Exception(d.LastMessage);
 
                 return true;
@@ -179,13 +172,11 @@ namespace IntegracaoFenvenor
                 if (!d.open())
                     throw new Exception(d.LastMessage);
 
-                string insert = "";
-
                 // The delete statement comes from the key column given to SQLAutomator, so
                 // parametroId has to be set to the row to remove before this is called.
-                insert = this.sa.getDeleteSQL();
+                string delete = this.sa.getDeleteSQL();
 
-                if (!d.executeNonQuery(insert, (object)this))
+                if (!d.executeNonQuery(delete, this))
                     throw new Exception(d.LastMessage);
 
                 return true;
@@ -209,14 +200,11 @@ namespace IntegracaoFenvenor
                 if (!d.open())
                     throw new Exception(d.LastMessage);
 
-                string insert = "";
-
-
                 // The update is also matched on parametroId; setting only the key and value leaves
                 // the target row to be picked by whatever id the instance holds.
-                insert = this.sa.getUpdateSQL();
+                string update = this.sa.getUpdateSQL();
 
-                if (!d.executeNonQuery(insert, (object)this))
+                if (!d.executeNonQuery(update, this))
                     throw new Exception(d.LastMessage);
 
                 return true;
@@ -252,7 +240,7 @@ namespace IntegracaoFenvenor
                 string selectIdSQL = string.Format("SELECT kpc.parametroId, kpc.parametroKey, kpc.parametroValue FROM dbo.ksParametroConfig kpc WITH(NOLOCK) " +
                     "WHERE parametroId = '{0}'", this.parametroId);
 
-                System.Data.DataTable data = d.getDataTable(selectIdSQL, (object)this);
+                System.Data.DataTable data = d.getDataTable(selectIdSQL, this);
 
                 // Any matching row counts as a duplicate, so with a default parametroId of 0 this
                 // reports true only if a row with id 0 exists.
