@@ -27,8 +27,7 @@ namespace IntegracaoFenvenor
                 // what GetParametroValue returns when the key is missing, throws a FormatException
                 // that reaches the catch.
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var aceitarPedido = new aceitarPedido() { aceitePedidoRequest = new AceitePedidoRequest() };
-                aceitarPedido.aceitePedidoRequest = AceitarPedido;
+                var aceitarPedido = new aceitarPedido() { aceitePedidoRequest = AceitarPedido };
                 EnvelopeAceitarPedido bodyaceitarPedido = new EnvelopeAceitarPedido(ambienteProd);
                 bodyaceitarPedido.body = new ResponseBodyAceitarPedido<aceitarPedido>() { aceitarPedido = aceitarPedido };
                 string xmlEnv = Util.ReturnXMLSoap(bodyaceitarPedido, true);
@@ -55,8 +54,7 @@ namespace IntegracaoFenvenor
             {
                 string url = GetParametroValue("UrlFenvenor").Trim();
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var entregarNfPedido = new entregarNfPedido() { entregarNfPedidoRequest = new EntregarNfPedidoRequest() };
-                entregarNfPedido.entregarNfPedidoRequest = EntregarNfPedido;
+                var entregarNfPedido = new entregarNfPedido() { entregarNfPedidoRequest = EntregarNfPedido };
                 EnvelopeEntregarNfPedido bodyentregarNfPedido = new EnvelopeEntregarNfPedido(ambienteProd);
                 bodyentregarNfPedido.body = new ResponseBodyEntregarNfPedido<entregarNfPedido>() { entregarNfPedido = entregarNfPedido };
                 string xmlEnv = Util.ReturnXMLSoap(bodyentregarNfPedido, true);
@@ -84,8 +82,7 @@ namespace IntegracaoFenvenor
             {
                 string url = GetParametroValue("UrlFenvenor").Trim();
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var faturarPedido = new faturarPedido() { faturarPedidoRequest = new FaturarPedidoRequest() };
-                faturarPedido.faturarPedidoRequest = FaturarPedido;
+                var faturarPedido = new faturarPedido() { faturarPedidoRequest = FaturarPedido };
                 EnvelopeFaturarPedido bodyfaturarPedido = new EnvelopeFaturarPedido(ambienteProd);
                 bodyfaturarPedido.body = new ResponseBodyFaturarPedido<faturarPedido>() { faturarPedido = faturarPedido };
                 string xmlEnv = Util.ReturnXMLSoap(bodyfaturarPedido, true);
@@ -113,11 +110,10 @@ namespace IntegracaoFenvenor
             {
                 string url = GetParametroValue("UrlFenvenor").Trim();
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var formaPagamento = new formasPagamento() { FormasPagamentoRequest = new FormasPagamentoRequest() };
-                formaPagamento.FormasPagamentoRequest = FormaPagamento;
-                EnvelopeFormasPagamento bodyformaPagamento = new EnvelopeFormasPagamento(ambienteProd);
-                bodyformaPagamento.body = new ResponseBodyFormasPagamento<formasPagamento>() { formasPagamentoV2 = formaPagamento };
-                string xmlEnv = Util.ReturnXMLSoap(bodyformaPagamento, true);
+                var formasPagamento = new formasPagamento() { FormasPagamentoRequest = FormaPagamento };
+                EnvelopeFormasPagamento bodyformasPagamento = new EnvelopeFormasPagamento(ambienteProd);
+                bodyformasPagamento.body = new ResponseBodyFormasPagamento<formasPagamento>() { formasPagamentoV2 = formasPagamento };
+                string xmlEnv = Util.ReturnXMLSoap(bodyformasPagamento, true);
                 // This operation uses the V2 action and response names while the request class is
                 // the non-V2 FormasPagamentoRequest. The action, the body property and the
                 // response property have to change together.
@@ -141,8 +137,7 @@ namespace IntegracaoFenvenor
             {
                 string url = GetParametroValue("UrlFenvenor").Trim();
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var motivorecusaV2 = new MotivosRecusaV2() { motivosRecusaRequest = new MotivosRecusaRequest() };
-                motivorecusaV2.motivosRecusaRequest = MotivosRecusa;
+                var motivorecusaV2 = new MotivosRecusaV2() { motivosRecusaRequest = MotivosRecusa };
                 EnvelopeMotivoRecusa bodymotivorecusaV2 = new EnvelopeMotivoRecusa(ambienteProd);
                 bodymotivorecusaV2.body = new ResponseBodyMotivosRecusa<MotivosRecusaV2>() { motivosRecusaV2 = motivorecusaV2 };
                 string xmlEnv = Util.ReturnXMLSoap(bodymotivorecusaV2, true);
@@ -166,8 +161,7 @@ namespace IntegracaoFenvenor
             {
                 string url = GetParametroValue("UrlFenvenor").Trim();
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var informarEstoque = new informarEstoque() { informarEstoqueRequest = new InformarEstoqueRequest() };
-                informarEstoque.informarEstoqueRequest = InformarEstoque;
+                var informarEstoque = new informarEstoque() { informarEstoqueRequest = InformarEstoque };
                 EnvelopeInformarEstoque bodyinformarEstoque = new EnvelopeInformarEstoque(ambienteProd);
                 bodyinformarEstoque.body = new ResponseBodyInformarEstoque<informarEstoque>() { informarEstoque = informarEstoque };
                 string xmlEnv = Util.ReturnXMLSoap(bodyinformarEstoque, true);
@@ -196,11 +190,10 @@ namespace IntegracaoFenvenor
             {
                 string url = GetParametroValue("UrlFenvenor").Trim();
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var logarResult = new Logar() { logarRequest = new logarRequest() };
-                logarResult.logarRequest = Login;
-                EnvelopeLogar bodylogarResult = new EnvelopeLogar(ambienteProd);
-                bodylogarResult.body = new ResponseBodyLogar<Logar>() { logar = logarResult };
-                string xmlEnv = Util.ReturnXMLSoap(bodylogarResult, true);
+                var logar = new Logar() { logarRequest = Login };
+                EnvelopeLogar bodylogar = new EnvelopeLogar(ambienteProd);
+                bodylogar.body = new ResponseBodyLogar<Logar>() { logar = logar };
+                string xmlEnv = Util.ReturnXMLSoap(bodylogar, true);
                 string retorno = Util.ExecutePostSoap(url, xmlEnv, "#logar", ContentType.TextXml, Charset.UTF_8);
                 Envelope tmpRetorno = (Envelope)Util.Deserializar(retorno, typeof(Envelope));
                 // If the response has no logarResponse element this throws inside the try, so the
@@ -223,8 +216,7 @@ namespace IntegracaoFenvenor
             {
                 string url = GetParametroValue("UrlFenvenor").Trim();
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var protocolo = new protocolo() { protocoloRequest = new protocoloRequest() };
-                protocolo.protocoloRequest = Protocolo;
+                var protocolo = new protocolo() { protocoloRequest = Protocolo };
                 EnvelopeProtocolo bodyprotocolo = new EnvelopeProtocolo(ambienteProd);
                 bodyprotocolo.body = new ResponseBodyProtocolo<protocolo>() { protocolo = protocolo };
                 string xmlEnv = Util.ReturnXMLSoap(bodyprotocolo, true);
@@ -248,8 +240,7 @@ namespace IntegracaoFenvenor
             {
                 string url = GetParametroValue("UrlFenvenor").Trim();
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var receberPedidos = new receberPedidos() { receberPedidosRequest = new ReceberPedidosRequest() };
-                receberPedidos.receberPedidosRequest = Pedidos;
+                var receberPedidos = new receberPedidos() { receberPedidosRequest = Pedidos };
                 EnvelopeReceberPedidos bodyreceberPedidos = new EnvelopeReceberPedidos(ambienteProd);
                 bodyreceberPedidos.body = new ResponseBodyReceberPedidos<receberPedidos>() { receberPedidos = receberPedidos };
                 string xmlEnv = Util.ReturnXMLSoap(bodyreceberPedidos, true);
@@ -276,8 +267,7 @@ namespace IntegracaoFenvenor
             {
                 string url = GetParametroValue("UrlFenvenor").Trim();
                 bool ambienteProd = bool.Parse(GetParametroValue("AmbienteProdFenvenor"));
-                var recusarPedido = new recusarPedido() { recusarPedidoRequest = new RecusarPedidoRequest() };
-                recusarPedido.recusarPedidoRequest = RecusarPedido;
+                var recusarPedido = new recusarPedido() { recusarPedidoRequest = RecusarPedido };
                 EnvelopeRecusarPedido bodyrecusarPedido = new EnvelopeRecusarPedido(ambienteProd);
                 bodyrecusarPedido.body = new ResponseBodyRecusarPedido<recusarPedido>() { recusarPedido = recusarPedido };
                 string xmlEnv = Util.ReturnXMLSoap(bodyrecusarPedido, true);
