@@ -141,9 +141,9 @@ namespace IntegracaoFenvenor
             {
                 // ProtocolError means the server answered with a non-success status and a readable
                 // body. Other failures, such as DNS or timeouts, are rethrown.
-                if (ex is System.Net.WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
+                if (ex is WebException webException && webException.Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse = ((WebException)ex).Response;
+                    var errorResponse = webException.Response;
                     using (var responseStream = errorResponse.GetResponseStream())
                     {
                         var reader = new StreamReader(responseStream);
@@ -165,15 +165,13 @@ namespace IntegracaoFenvenor
         /// </summary>
         public static Object Deserializar(string xml, Type tipo)
         {
-            XmlDocument doc = new XmlDocument();
-
-            XDocument doc1 = XDocument.Parse(xml, LoadOptions.PreserveWhitespace);
+            XDocument doc = XDocument.Parse(xml, LoadOptions.PreserveWhitespace);
            
            // Removing the declarations first lets RemoveNamespacePrefix rename elements without
            // XLinq re-emitting the prefixes.
-           doc1.Descendants().Attributes().Where(a => a.IsNamespaceDeclaration).Remove();
-            RemoveNamespacePrefix(doc1.Root);
-            xml = RemoveAllXmlNamespace(doc1.ToString());
+           doc.Descendants().Attributes().Where(a => a.IsNamespaceDeclaration).Remove();
+            RemoveNamespacePrefix(doc.Root);
+            xml = RemoveAllXmlNamespace(doc.ToString());
 
             // Removing nil="true" leaves nil elements as empty ones, so string properties come
             // back as "" rather than null.
@@ -184,8 +182,6 @@ namespace IntegracaoFenvenor
             xmlReader.MoveToContent();
 
             XElement element = XElement.Load(xmlReader);
-
-            string s = element.ToString(SaveOptions.DisableFormatting);
 
             // The result of the XElement load is not used. Only this string reaches the
             // serializer, with carriage-return entities removed.
