@@ -253,27 +253,27 @@ namespace IntegracaoFenvenor
                 objSMTP.EnableSsl = true;
                 objSMTP.Credentials = new System.Net.NetworkCredential(@"<SMTP_DOMAIN>\<SMTP_USER>", "<SMTP_PASSWORD>");
 
-                StringBuilder builEmail = new StringBuilder();
-                builEmail.Append("Data do Cadastro: " + DateTime.Now.ToString("dd/MM/yy HH:mm:ss"));
-                builEmail.AppendLine("\r\n");
+                StringBuilder builderEmail = new StringBuilder();
+                builderEmail.Append("Data do Cadastro: " + DateTime.Now.ToString("dd/MM/yy HH:mm:ss"));
+                builderEmail.AppendLine("\r\n");
 
-                builEmail.AppendLine("================================================================");
+                builderEmail.AppendLine("================================================================");
 
-                builEmail.AppendLine("Código do Cliente: " + codigoCliente);
-                builEmail.AppendLine("\r\n");
+                builderEmail.AppendLine("Código do Cliente: " + codigoCliente);
+                builderEmail.AppendLine("\r\n");
 
-                builEmail.AppendLine("CPF do Cliente: " + CPF);
-                builEmail.AppendLine("\r\n");
+                builderEmail.AppendLine("CPF do Cliente: " + CPF);
+                builderEmail.AppendLine("\r\n");
 
-                builEmail.AppendLine("Endereço do Cliente: " + Endereco);
-                builEmail.AppendLine("\r\n");
+                builderEmail.AppendLine("Endereço do Cliente: " + Endereco);
+                builderEmail.AppendLine("\r\n");
 
-                builEmail.AppendLine("Tipo de Endereço: " + Tipo);
-                builEmail.AppendLine("\r\n");
+                builderEmail.AppendLine("Tipo de Endereço: " + Tipo);
+                builderEmail.AppendLine("\r\n");
 
-                builEmail.AppendLine("================================================================");
+                builderEmail.AppendLine("================================================================");
 
-                objEmail.Body = builEmail.ToString();
+                objEmail.Body = builderEmail.ToString();
 
                 objSMTP.Send(objEmail);
             }
